@@ -68,32 +68,34 @@ namespace AlertService
                     {
                         connection.Open();
                         // Parameters are added in the order the procedure expects.
-                        OracleCommand cmd = new OracleCommand("SP_INTIMATION_TRIGGER", connection);
-                        cmd.CommandType = System.Data.CommandType.StoredProcedure;
-                        cmd.Parameters.Add("v_DOCUMENT_ID", OracleDbType.Varchar2).Value = DOCUMENT_ID;
-                        cmd.Parameters.Add("v_DELIVERY_CHANNEL", OracleDbType.Varchar2).Value = Delivery_Channel;
-                        cmd.Parameters.Add("v_CHANNEL_ID", OracleDbType.Varchar2).Value = CHANNEL_ID;
-                        cmd.Parameters.Add("v_APPLICATION_NO", OracleDbType.Varchar2).Value = APPLICATION_NO;
-                        // These parameter names end with a space, so those spaces are part of the
-                        // names sent.
-                        cmd.Parameters.Add("v_CUSTOMER_NAME ", OracleDbType.Varchar2).Value = CUSTOMER_NAME;
-                        cmd.Parameters.Add("v_INTERMEDIARY_CODE", OracleDbType.Varchar2).Value = INTERMEDIARY_CODE;
-                        cmd.Parameters.Add("v_INTERMEDIARY_EMAIL_ID", OracleDbType.Varchar2).Value = INTERMEDIARY_EMAIL_ID;
-                        cmd.Parameters.Add("v_POLICYHOLDER_EMAIL_ID ", OracleDbType.Varchar2).Value = POLICYHOLDER_EMAIL_ID;
-                        cmd.Parameters.Add("v_CUST_CONTACT_NO", OracleDbType.Varchar2).Value = CUST_CONTACT_NO;
-                        cmd.Parameters.Add("v_PRODUCT_NAME", OracleDbType.Varchar2).Value = PRODUCT_NAME;
-                        cmd.Parameters.Add("v_PLAN_NAME", OracleDbType.Varchar2).Value = PLAN_NAME;
-                        cmd.Parameters.Add("v_POLICYHOLDER_CONTACT_NO", OracleDbType.Varchar2).Value = POLICYHOLDER_CONTACT_NO;
-                        cmd.Parameters.Add("v_PRODUCT_CODE", OracleDbType.Varchar2).Value = PRODUCT_CODE;
-                        cmd.Parameters.Add("v_POLICYHOLDER_NAME ", OracleDbType.Varchar2).Value = POLICYHOLDER_NAME;
-                        cmd.Parameters.Add("v_COVERAGE_START_DATE", OracleDbType.Varchar2).Value = COVERAGE_START_DATE;
-                        cmd.Parameters.Add("v_COVERAGE_END_DATE", OracleDbType.Varchar2).Value = COVERAGE_END_DATE;
-                        cmd.Parameters.Add("v_INTIMATION_TYPE", OracleDbType.Varchar2).Value = alertID;
-                        cmd.Parameters.Add("v_MASTER_POLICY_NUMBER", OracleDbType.Varchar2).Value = MASTER_POLICY_NUMBER;
-                        // Premium is passed straight from the request without conversion.
-                        cmd.Parameters.Add("v_PREMIUM", OracleDbType.Varchar2).Value = req.NewBusiness.total_gross_premium;
-                        cmd.Parameters.Add("v_INTERMEDIARY_CONTACT_NO", OracleDbType.Varchar2).Value = INTERMEDIARY_CONTACT_NO;
-                        cmd.ExecuteNonQuery();
+                        using (OracleCommand cmd = new OracleCommand("SP_INTIMATION_TRIGGER", connection))
+                        {
+                            cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                            cmd.Parameters.Add("v_DOCUMENT_ID", OracleDbType.Varchar2).Value = DOCUMENT_ID;
+                            cmd.Parameters.Add("v_DELIVERY_CHANNEL", OracleDbType.Varchar2).Value = Delivery_Channel;
+                            cmd.Parameters.Add("v_CHANNEL_ID", OracleDbType.Varchar2).Value = CHANNEL_ID;
+                            cmd.Parameters.Add("v_APPLICATION_NO", OracleDbType.Varchar2).Value = APPLICATION_NO;
+                            // These parameter names end with a space, so those spaces are part of the
+                            // names sent.
+                            cmd.Parameters.Add("v_CUSTOMER_NAME ", OracleDbType.Varchar2).Value = CUSTOMER_NAME;
+                            cmd.Parameters.Add("v_INTERMEDIARY_CODE", OracleDbType.Varchar2).Value = INTERMEDIARY_CODE;
+                            cmd.Parameters.Add("v_INTERMEDIARY_EMAIL_ID", OracleDbType.Varchar2).Value = INTERMEDIARY_EMAIL_ID;
+                            cmd.Parameters.Add("v_POLICYHOLDER_EMAIL_ID ", OracleDbType.Varchar2).Value = POLICYHOLDER_EMAIL_ID;
+                            cmd.Parameters.Add("v_CUST_CONTACT_NO", OracleDbType.Varchar2).Value = CUST_CONTACT_NO;
+                            cmd.Parameters.Add("v_PRODUCT_NAME", OracleDbType.Varchar2).Value = PRODUCT_NAME;
+                            cmd.Parameters.Add("v_PLAN_NAME", OracleDbType.Varchar2).Value = PLAN_NAME;
+                            cmd.Parameters.Add("v_POLICYHOLDER_CONTACT_NO", OracleDbType.Varchar2).Value = POLICYHOLDER_CONTACT_NO;
+                            cmd.Parameters.Add("v_PRODUCT_CODE", OracleDbType.Varchar2).Value = PRODUCT_CODE;
+                            cmd.Parameters.Add("v_POLICYHOLDER_NAME ", OracleDbType.Varchar2).Value = POLICYHOLDER_NAME;
+                            cmd.Parameters.Add("v_COVERAGE_START_DATE", OracleDbType.Varchar2).Value = COVERAGE_START_DATE;
+                            cmd.Parameters.Add("v_COVERAGE_END_DATE", OracleDbType.Varchar2).Value = COVERAGE_END_DATE;
+                            cmd.Parameters.Add("v_INTIMATION_TYPE", OracleDbType.Varchar2).Value = alertID;
+                            cmd.Parameters.Add("v_MASTER_POLICY_NUMBER", OracleDbType.Varchar2).Value = MASTER_POLICY_NUMBER;
+                            // Premium is passed straight from the request without conversion.
+                            cmd.Parameters.Add("v_PREMIUM", OracleDbType.Varchar2).Value = req.NewBusiness.total_gross_premium;
+                            cmd.Parameters.Add("v_INTERMEDIARY_CONTACT_NO", OracleDbType.Varchar2).Value = INTERMEDIARY_CONTACT_NO;
+                            cmd.ExecuteNonQuery();
+                        }
                     }
                     catch (Exception ex)
                     {

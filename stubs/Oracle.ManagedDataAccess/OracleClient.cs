@@ -48,7 +48,7 @@ namespace Oracle.ManagedDataAccess.Client
         }
     }
 
-    public class OracleCommand
+    public class OracleCommand : IDisposable
     {
         private readonly string commandText;
         private readonly OracleConnection connection;
@@ -79,6 +79,11 @@ namespace Oracle.ManagedDataAccess.Client
                     : commandText;
                 return command.ExecuteNonQuery();
             }
+        }
+
+        // Holds nothing to release: the Npgsql command lives only inside ExecuteNonQuery.
+        public void Dispose()
+        {
         }
     }
 }
