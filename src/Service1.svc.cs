@@ -10,10 +10,9 @@ namespace AlertService
     {
         public string GetData(JarvisAlertReq req)
         {
-            AlertIdList alertIdList = new AlertIdList();
             // Index 0 throws when the list is empty or null; this happens before the try block, so
             // the caller gets a fault instead of the Failure status.
-            alertIdList = req.alert_id_list[0];  
+            AlertIdList alertIdList = req.alert_id_list[0];
 
             // Takes the text after the first underscore: "ALERT_T3" gives "T3". With no underscore
             // IndexOf returns -1, so the whole string is compared. A null event throws.
@@ -23,8 +22,6 @@ namespace AlertService
                           || alertIdList.comms_trigger_event.Substring(alertIdList.comms_trigger_event.IndexOf('_') + 1).Equals("T4")
                           )
             {
-                IntermidiaryDetail intermidiaryDetail = new IntermidiaryDetail();
-                AlertIdList alertId = new AlertIdList();
                 string DOCUMENT_ID = req.ClickPss_Header.document_id;
                 string Delivery_Channel = req.ClickPss_Header.delivery_channel;
                 string CHANNEL_ID = req.channel_id;
@@ -32,12 +29,11 @@ namespace AlertService
                 string CUSTOMER_NAME = req.NewBusiness.proposer_details.full_name;
                 // Only the first intermediary is used; an empty list throws here, outside the try
                 // block.
-                intermidiaryDetail = req.NewBusiness.intermidiaryDetails[0];
+                IntermidiaryDetail intermidiaryDetail = req.NewBusiness.intermidiaryDetails[0];
                 string INTERMEDIARY_CODE = intermidiaryDetail.intermed_code;
                 string INTERMEDIARY_EMAIL_ID = intermidiaryDetail.itermediary_email_id;
-                alertId = req.alert_id_list[0];
-                string POLICYHOLDER_EMAIL_ID = alertId.email_id;
-                string CUST_CONTACT_NO = alertId.mobile_no;
+                string POLICYHOLDER_EMAIL_ID = alertIdList.email_id;
+                string CUST_CONTACT_NO = alertIdList.mobile_no;
                 string PRODUCT_NAME = req.NewBusiness.registered_Product_Name;
                 string PLAN_NAME = req.NewBusiness.plan;
                 string POLICYHOLDER_CONTACT_NO = CUST_CONTACT_NO;
@@ -48,20 +44,15 @@ namespace AlertService
                 // Input must be exactly dd/MM/yyyy. Any other format throws FormatException
                 // outside the try block, so no Failure status is returned. 05/03/2024 becomes
                 // "05-Mar-24".
-                DateTime Coverage_Start_Date = DateTime.ParseExact(req.NewBusiness.policy_effective_date, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-                String date1 = Coverage_Start_Date.ToString("dd-MMM-yy", CultureInfo.InvariantCulture);
-                string COVERAGE_START_DATE = date1;
-
-                // The start-date variable is reused to hold the expiry date.
-                Coverage_Start_Date = DateTime.ParseExact(req.NewBusiness.policy_expiry_date, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-                date1 = Coverage_Start_Date.ToString("dd-MMM-yy", CultureInfo.InvariantCulture);
-                string COVERAGE_END_DATE = date1;
-                AlertIdList alert = req.alert_id_list[0];
-                string alertID = alert.comms_trigger_event.Substring(alert.comms_trigger_event.IndexOf('_') + 1);
+                string COVERAGE_START_DATE = DateTime.ParseExact(req.NewBusiness.policy_effective_date, "dd/MM/yyyy", CultureInfo.InvariantCulture)
+                    .ToString("dd-MMM-yy", CultureInfo.InvariantCulture);
+                string COVERAGE_END_DATE = DateTime.ParseExact(req.NewBusiness.policy_expiry_date, "dd/MM/yyyy", CultureInfo.InvariantCulture)
+                    .ToString("dd-MMM-yy", CultureInfo.InvariantCulture);
+                string alertID = alertIdList.comms_trigger_event.Substring(alertIdList.comms_trigger_event.IndexOf('_') + 1);
                 string INTERMEDIARY_CONTACT_NO = req.NewBusiness.intermidiaryDetails[0].intermed_mobile_number;
                
                 // Throws if the "conOracle" entry is missing from config.
-                String connString = ConfigurationManager.ConnectionStrings["conOracle"].ConnectionString.ToString();
+                String connString = ConfigurationManager.ConnectionStrings["conOracle"].ConnectionString;
                 using (OracleConnection connection = new OracleConnection(connString))
                 {
                     try
