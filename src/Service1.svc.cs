@@ -48,7 +48,7 @@ namespace AlertService
                     .ToString("dd-MMM-yy", CultureInfo.InvariantCulture);
                 string COVERAGE_END_DATE = DateTime.ParseExact(req.NewBusiness.policy_expiry_date, "dd/MM/yyyy", CultureInfo.InvariantCulture)
                     .ToString("dd-MMM-yy", CultureInfo.InvariantCulture);
-                string alertID = alertIdList.comms_trigger_event.Substring(alertIdList.comms_trigger_event.IndexOf('_') + 1);
+                string INTIMATION_TYPE = alertIdList.comms_trigger_event.Substring(alertIdList.comms_trigger_event.IndexOf('_') + 1);
                 string INTERMEDIARY_CONTACT_NO = req.NewBusiness.intermidiaryDetails[0].intermed_mobile_number;
                
                 // Throws if the "conOracle" entry is missing from config.
@@ -80,7 +80,7 @@ namespace AlertService
                             cmd.Parameters.Add("v_POLICYHOLDER_NAME ", OracleDbType.Varchar2).Value = POLICYHOLDER_NAME;
                             cmd.Parameters.Add("v_COVERAGE_START_DATE", OracleDbType.Varchar2).Value = COVERAGE_START_DATE;
                             cmd.Parameters.Add("v_COVERAGE_END_DATE", OracleDbType.Varchar2).Value = COVERAGE_END_DATE;
-                            cmd.Parameters.Add("v_INTIMATION_TYPE", OracleDbType.Varchar2).Value = alertID;
+                            cmd.Parameters.Add("v_INTIMATION_TYPE", OracleDbType.Varchar2).Value = INTIMATION_TYPE;
                             cmd.Parameters.Add("v_MASTER_POLICY_NUMBER", OracleDbType.Varchar2).Value = MASTER_POLICY_NUMBER;
                             // Premium is passed straight from the request without conversion.
                             cmd.Parameters.Add("v_PREMIUM", OracleDbType.Varchar2).Value = req.NewBusiness.total_gross_premium;
