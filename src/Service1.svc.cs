@@ -66,8 +66,8 @@ namespace AlertService
                             cmd.Parameters.Add("v_DELIVERY_CHANNEL", OracleDbType.Varchar2).Value = Delivery_Channel;
                             cmd.Parameters.Add("v_CHANNEL_ID", OracleDbType.Varchar2).Value = CHANNEL_ID;
                             cmd.Parameters.Add("v_APPLICATION_NO", OracleDbType.Varchar2).Value = APPLICATION_NO;
-                            // These parameter names end with a space, so those spaces are part of the
-                            // names sent.
+                            // These parameter names end with a space; the values bind by position, so
+                            // the names are not sent.
                             cmd.Parameters.Add("v_CUSTOMER_NAME ", OracleDbType.Varchar2).Value = CUSTOMER_NAME;
                             cmd.Parameters.Add("v_INTERMEDIARY_CODE", OracleDbType.Varchar2).Value = INTERMEDIARY_CODE;
                             cmd.Parameters.Add("v_INTERMEDIARY_EMAIL_ID", OracleDbType.Varchar2).Value = INTERMEDIARY_EMAIL_ID;
