@@ -49,7 +49,7 @@ namespace AlertService
                 string COVERAGE_END_DATE = DateTime.ParseExact(req.NewBusiness.policy_expiry_date, "dd/MM/yyyy", CultureInfo.InvariantCulture)
                     .ToString("dd-MMM-yy", CultureInfo.InvariantCulture);
                 string INTIMATION_TYPE = alertIdList.comms_trigger_event.Substring(alertIdList.comms_trigger_event.IndexOf('_') + 1);
-                string INTERMEDIARY_CONTACT_NO = req.NewBusiness.intermidiaryDetails[0].intermed_mobile_number;
+                string INTERMEDIARY_CONTACT_NO = intermidiaryDetail.intermed_mobile_number;
                
                 // Throws if the "conOracle" entry is missing from config.
                 String connString = ConfigurationManager.ConnectionStrings["conOracle"].ConnectionString;
